@@ -289,11 +289,12 @@ public class LoadKarticeManager : MonoBehaviour {
                 return;
             }
 
-            // The rows advance by -force, so a positive force plays the clip backward.
-            StartCoroutine(transform.FindChild("LOAD_red_0").animation.PlayFrame(karticaScrol, -force, frameCount, transform.FindChild("LOAD_red_0").GetComponent<LoadKartica>()));
-            StartCoroutine(transform.FindChild("LOAD_red_1").animation.PlayFrame(karticaScrol, -force, frameCount, transform.FindChild("LOAD_red_1").GetComponent<LoadKartica>()));
-            StartCoroutine(transform.FindChild("LOAD_red_2").animation.PlayFrame(karticaScrol, -force, frameCount, transform.FindChild("LOAD_red_2").GetComponent<LoadKartica>()));
-            StartCoroutine(transform.FindChild("LOAD_red_3").animation.PlayFrame(karticaScrol, -force, frameCount, transform.FindChild("LOAD_red_3").GetComponent<LoadKartica>()));
+            // The rows advance by force: a positive force plays the clip forward, so a row that passes
+            // the loop's end comes in before the others and takes the row four back.
+            StartCoroutine(transform.FindChild("LOAD_red_0").animation.PlayFrame(karticaScrol, force, frameCount, transform.FindChild("LOAD_red_0").GetComponent<LoadKartica>()));
+            StartCoroutine(transform.FindChild("LOAD_red_1").animation.PlayFrame(karticaScrol, force, frameCount, transform.FindChild("LOAD_red_1").GetComponent<LoadKartica>()));
+            StartCoroutine(transform.FindChild("LOAD_red_2").animation.PlayFrame(karticaScrol, force, frameCount, transform.FindChild("LOAD_red_2").GetComponent<LoadKartica>()));
+            StartCoroutine(transform.FindChild("LOAD_red_3").animation.PlayFrame(karticaScrol, force, frameCount, transform.FindChild("LOAD_red_3").GetComponent<LoadKartica>()));
 
 
             // Damping is heavier while held (8% per frame) than when coasting (2%). A fling

@@ -247,7 +247,6 @@ public class ModeManagerOld : MonoBehaviour {
 				Snap();
 				return;
 			}
-			// Unlike the load list, force is passed with its own sign here.
 			StartCoroutine(transform.FindChild("CIRKONI").animation.PlayFrame(karticaScrol,force,frameCount));
 			StartCoroutine(transform.FindChild("JEWELS").animation.PlayFrame(karticaScrol,force,frameCount));
 			StartCoroutine(transform.FindChild("LAKOVI").animation.PlayFrame(karticaScrol,force,frameCount));

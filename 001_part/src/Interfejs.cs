@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Interfejs : MonoBehaviour {
+
+	public void HideUndoButton()
+	{
+		transform.FindChild("Undo").gameObject.SetActive(false);
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// The sticker tool.
+/// </summary>
+public class Stikerovanje : MonoBehaviour {
+
+	public static bool isInStikerovanjeMode;
+}
