@@ -56,6 +56,9 @@ public class LoadListTests
 		Assert.Equal(200, Manager.countKartice);
 		Assert.False(Session.Find("Main Camera").animation.IsPlaying("Meni ide ka load"));
 		Assert.Equal(1, Session.Clip("LOAD_red_1", Scroll).speed);
+		Parser.listSaveItem = null;
+		Session.Do("send LOAD OpenCategory");
+		Assert.DoesNotContain("Exception", Session.Log.ToString());
 	}
 
 	// Dragging down goes back: the last row wraps and takes the row four back; dragging up, the

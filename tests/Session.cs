@@ -14,7 +14,7 @@ static class Session
 
 	public static void Start(string scene, int saves = 0)
 	{
-		Parser.listSaveItem.Clear();
+		Parser.listSaveItem = new System.Collections.Generic.List<object>();
 		Parser.currentSaveItem = null;
 		Parser.ShowAd = 0;
 		ModeManager.mode = ModeManagerOld.mode = "LAKOVI";

@@ -45,7 +45,7 @@ public class LoadKarticeManager : MonoBehaviour {
     }
     public void OpenCategory()
     {
-        Debug.Log("Parser.listSaveItem = " + Parser.listSaveItem.Count);
+        Debug.Log("Parser.listSaveItem = " + (Parser.listSaveItem != null ? Parser.listSaveItem.Count.ToString() : "null"));
         if (Parser.listSaveItem != null && Parser.listSaveItem.Count != 0)
         {
 
@@ -211,8 +211,8 @@ public class LoadKarticeManager : MonoBehaviour {
 
             GameObject clickOther = RaycastFunction(Input.mousePosition);
             // A tap only counts if the release lands on the same object that was pressed and no
-            // drag turned it into a scroll.
-            if (!isScrollMode && clickOther == clickedOn)
+            // drag turned it into a scroll. A release with no press on record is no tap.
+            if (!isScrollMode && clickedOn != null && clickOther == clickedOn)
             {
                 if (clickedOn.name == "KARTICA LOAD 0" || clickedOn.name == "KARTICA LOAD 1")
                 {

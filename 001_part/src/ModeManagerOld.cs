@@ -155,7 +155,7 @@ public class ModeManagerOld : MonoBehaviour {
 			
 			// The release must land on the pressed category, and it must differ from the current
 			// mode, so choosing it again does nothing.
-			if(!isScrollMode && clickOther == clickedOn && clickOther.name != mode)
+			if(!isScrollMode && clickOther != null && clickOther == clickedOn && clickOther.name != mode)
 			{
 				
 				if(clickOther.name == "CIRKONI" || clickOther.name == "JEWELS" || clickOther.name == "LAKOVI" || clickOther.name == "STICKERS")
