@@ -83,7 +83,7 @@ public class ZenvirixCMS : MonoBehaviour {
 			using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity")) {
 				jo.Call("showBanner");
 			}
-		}catch(Exception e){Debug.Log("Error Contacting Android!");}
+		}catch(Exception){Debug.Log("Error Contacting Android!");}
 	}
 
 
@@ -93,7 +93,7 @@ public class ZenvirixCMS : MonoBehaviour {
 			using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity")) {
 				jo.Call("GetCurrentTimeFromServer");
 			}
-		}catch(Exception e){Debug.Log("Error Contacting Android!");}
+		}catch(Exception){Debug.Log("Error Contacting Android!");}
 	}
 
 	public void HideBanner ()
@@ -103,7 +103,7 @@ public class ZenvirixCMS : MonoBehaviour {
 			using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity")) {
 				jo.Call("hideBanner");
 			}
-		}catch(Exception e){Debug.Log("Error Contacting Android!");}
+		}catch(Exception){Debug.Log("Error Contacting Android!");}
 	}
 	#endregion
 	
@@ -114,7 +114,7 @@ public class ZenvirixCMS : MonoBehaviour {
 			using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity")) {
 				jo.Call("ShowZenvirixCMSInterstitial",ID.ToString());
 			}
-		}catch(Exception e){Debug.Log("Error Contacting Android!");}
+		}catch(Exception){Debug.Log("Error Contacting Android!");}
 	}
 	#endregion
 	
@@ -126,7 +126,7 @@ public class ZenvirixCMS : MonoBehaviour {
 			using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity")) {
 				jo.Call("getValueFromServer",optionID.ToString(),fieldID.ToString());
 			}
-		}catch(Exception e){Debug.Log("Error Contacting Android!");}
+		}catch(Exception){Debug.Log("Error Contacting Android!");}
 	}
 
 	public void GetValueFromServerWithValues (int option_ID,int field_ID) {
@@ -135,7 +135,7 @@ public class ZenvirixCMS : MonoBehaviour {
 			using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity")) {
 				jo.Call("getValueFromServer",option_ID.ToString(),field_ID.ToString());
 			}
-		}catch(Exception e){Debug.Log("Error Contacting Android!");}
+		}catch(Exception){Debug.Log("Error Contacting Android!");}
 	}
 
 	public void RemoveADs(){
