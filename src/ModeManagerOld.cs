@@ -102,11 +102,11 @@ public class ModeManagerOld : MonoBehaviour {
 		transform.FindChild("CIRKONI").animation[karticaScrol].speed = 0;
 		transform.FindChild("CIRKONI").animation.Play(karticaScrol);
 		
-		transform.FindChild("JEWELS").animation[karticaScrol].normalizedTime = 0.250f;
+		transform.FindChild("JEWELS").animation[karticaScrol].normalizedTime = 0.25f;
 		transform.FindChild("JEWELS").animation[karticaScrol].speed = 0;
 		transform.FindChild("JEWELS").animation.Play(karticaScrol);
 		
-		transform.FindChild("LAKOVI").animation[karticaScrol].normalizedTime = 0.50f;
+		transform.FindChild("LAKOVI").animation[karticaScrol].normalizedTime = 0.5f;
 		transform.FindChild("LAKOVI").animation[karticaScrol].speed = 0;
 		transform.FindChild("LAKOVI").animation.Play(karticaScrol);
 		
